@@ -1,0 +1,59 @@
+using System;
+using System.Runtime.InteropServices;
+using Microsoft.Win32;
+using System.Security.Principal;
+
+namespace TestCEF.Model
+{
+    /// <summary>
+    /// Win32 imports for getting the active console session's user token and impersonating that
+    /// user.
+    /// </summary>
+    public class AccessCurrentUserReg
+    {
+        #region 支持服务访问当前用户注册表
+
+        /// <summary>
+        /// SetLastError lets callers read the Win32 error with Marshal.GetLastWin32Error after a
+        /// false return.
+        /// </summary>
+        [DllImport("Advapi32.dll", SetLastError = true)]
+        private static extern bool ImpersonateLoggedOnUser(IntPtr hToken);
+
+        [DllImport("Advapi32.dll", SetLastError = true)]
+        private static extern bool RevertToSelf();
+
+        [DllImport("kernel32.dll", SetLastError = true)]
+        public static extern bool CloseHandle(IntPtr hSnapshot);
+
+        [DllImport("kernel32.dll")]
+        static extern uint WTSGetActiveConsoleSessionId();
+
+        /// <summary>
+        /// The token handle comes back through the ref argument.
+        /// </summary>
+        [DllImport("Wtsapi32.dll", SetLastError = true)]
+        private static extern bool WTSQueryUserToken(uint SessionId, ref IntPtr hToken);
+
+        public static bool ReadCurrentUserReg(string RegPath, string SubKey, ref string KeyValue)
+        {
+            return true;
+        }
+        public static bool WriteCurrentUserReg(string RegPath, string SubKey, ref string KeyValue)
+        {
+            return true;
+        }
+        public static bool GetCurrentUserSID(ref string CurrentUserSID)
+        {
+            return true;
+        }
+        public static bool GetCurrentUserToken(ref IntPtr hCurrentUserToken)
+        {           
+            return true;
+         
+
+        }
+        #endregion
+
+    }
+}
