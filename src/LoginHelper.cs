@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using Newtonsoft.Json;
 
 namespace TestCEF
 {
@@ -34,8 +35,17 @@ namespace TestCEF
         }
 
         /// <summary>
-        /// Always returns null, so callers must check the result before using it.
+        /// Returns a list holding the reply's user when its code is "0" and it has data; otherwise
+        /// null, so callers must check the result before using it.
         /// </summary>
-        public static List<LoginData> GetLoginDataList(string strJSON) { return null; }
+        public static List<LoginData> GetLoginDataList(string strJSON)
+        {
+            RootObject root = JsonConvert.DeserializeObject<RootObject>(strJSON);
+            if (null == root || "0" != root.code || null == root.data)
+            {
+                return null;
+            }
+            return new List<LoginData> { root.data };
+        }
     }
 }

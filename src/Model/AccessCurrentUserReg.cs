@@ -37,21 +37,62 @@ namespace TestCEF.Model
 
         public static bool ReadCurrentUserReg(string RegPath, string SubKey, ref string KeyValue)
         {
-            return true;
+            string sid = string.Empty;
+            if (!GetCurrentUserSID(ref sid))
+            {
+                return false;
+            }
+            using (RegistryKey key = Registry.Users.OpenSubKey(sid + "\\" + RegPath))
+            {
+                if (null == key)
+                {
+                    return false;
+                }
+                KeyValue = Convert.ToString(key.GetValue(SubKey));
+                return true;
+            }
         }
         public static bool WriteCurrentUserReg(string RegPath, string SubKey, ref string KeyValue)
         {
-            return true;
+            string sid = string.Empty;
+            if (!GetCurrentUserSID(ref sid))
+            {
+                return false;
+            }
+            using (RegistryKey key = Registry.Users.CreateSubKey(sid + "\\" + RegPath))
+            {
+                if (null == key)
+                {
+                    return false;
+                }
+                key.SetValue(SubKey, KeyValue, RegistryValueKind.String);
+                return true;
+            }
         }
         public static bool GetCurrentUserSID(ref string CurrentUserSID)
         {
+            IntPtr hToken = IntPtr.Zero;
+            if (!GetCurrentUserToken(ref hToken))
+            {
+                return false;
+            }
+            try
+            {
+                using (WindowsIdentity identity = new WindowsIdentity(hToken))
+                {
+                    CurrentUserSID = identity.User.Value;
+                }
+            }
+            finally
+            {
+                CloseHandle(hToken);
+            }
             return true;
         }
         public static bool GetCurrentUserToken(ref IntPtr hCurrentUserToken)
-        {           
-            return true;
-         
-
+        {
+            uint sessionId = WTSGetActiveConsoleSessionId();
+            return WTSQueryUserToken(sessionId, ref hCurrentUserToken);
         }
         #endregion
 

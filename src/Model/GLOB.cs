@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Web;
 using System.Management;
-using Raindrops.UI.WebView;
 using Newtonsoft.Json;
 using System.Drawing.Printing;
 

@@ -2,6 +2,7 @@ using System;
 using System.Text;
 using System.Runtime.InteropServices;
 using Newtonsoft.Json;
+using TestCEF.Log;
 
 namespace TestCEF.Model
 {
@@ -44,7 +45,7 @@ namespace TestCEF.Model
         /// </summary>
         public static string Gen360Pay(string strJSON)
         {
-            int o_iResult = 0;
+            int o_iResult = -1;
                 PayData pay = JsonConvert.DeserializeObject(strJSON.ToString(), typeof(PayData)) as PayData;
             if (null != pay && null !=pay.data)
             {
@@ -65,9 +66,13 @@ namespace TestCEF.Model
                     o_iResult = SDK360Pay(productId, amount, (int)MCommon.ConvertDateTimeInt(DateTime.Now), userId, "org.cups.pdf.renrezo.packet" + packet_userName + "", productDesc, System.Text.Encoding.ASCII.GetBytes(payload));
                 }
             }
-            // The message is the same whatever the SDK returned, with the raw input JSON in place
-            // of the amount.
-            return string.Format("你充值的金额是 {0} ，快去游戏里兑换成金币玩游戏吧！", strJSON);
+            // The amount is only reported when init and pay both returned 0; otherwise the SDK's
+            // code, or -1 when the JSON had no data and no SDK was called.
+            if (0 != o_iResult)
+            {
+                return string.Format("充值失败，错误码 {0} ，请稍后再试！", o_iResult);
+            }
+            return string.Format("你充值的金额是 {0} ，快去游戏里兑换成金币玩游戏吧！", pay.data.amount);
         }
 
     }

@@ -2,7 +2,8 @@ using System;
 using Newtonsoft.Json.Linq;
 using System.Windows.Forms;
 using System.Runtime.InteropServices;
-using Raindrops.Utils;
+using System.Text;
+using TestCEF.Log;
 
 namespace TestCEF.Model
 {
@@ -97,6 +98,10 @@ namespace TestCEF.Model
  */
         public static void LYSDK_LOGIN_CALLBACK(string loginInfo)
         {
+            JObject info = JObject.Parse(loginInfo);
+            int nErrno = (int)info["nErrno"];
+            MCommon.LY_Token = 0 == nErrno ? (string)info["wszToken"] : string.Empty;
+            WriteLog.WriteLog2("LYSDK_LOGIN_CALLBACK nErrno: " + nErrno);
         }
 
         /*
@@ -108,6 +113,11 @@ namespace TestCEF.Model
      */
         public static void LYSDK_LOGOUT_CALLBACK(int errorCode)
         {
+            if (0 == errorCode)
+            {
+                MCommon.LY_Token = string.Empty;
+            }
+            WriteLog.WriteLog2("LYSDK_LOGOUT_CALLBACK errorCode: " + errorCode);
         }
 
         /*
@@ -135,18 +145,40 @@ namespace TestCEF.Model
          */
         public static void LYSDK_PAYSTATUS_CALLBACK(int nRetCode, string orderNum)
         {
-
+            WriteLog.WriteLog2("LYSDK_PAYSTATUS_CALLBACK orderNum: " + orderNum + " nRetCode: " + nRetCode);
         }
         #endregion
 
+        // SDK 保存着回调，委托须一直被引用，以免被垃圾回收
+        private static LYSDK_LOGIN_CALLBACKDelegate loginCallback;
+        private static LYSDK_LOGOUT_CALLBACKDelegate logoutCallback;
+        private static LYSDK_PAYSTATUS_CALLBACKDelegate payStatusCallback;
+
         public static void LYLenovoInit()
         {
-        
+            loginCallback = LYSDK_LOGIN_CALLBACK;
+            logoutCallback = LYSDK_LOGOUT_CALLBACK;
+            int code = LYSDK_LidInit(MCommon.LY_AppInfo, loginCallback, logoutCallback);
+            WriteLog.WriteLog2("LYSDK_LidInit: " + code);
         }
+
+        /// <summary>
+        /// Pays for the pay JSON's data object and returns the SDK's reply (LyLenovoOrderNo's
+        /// shape); null when the JSON has no data object.
+        /// </summary>
         public static string GenLenovoPay(string strJSON, IntPtr selfHandle)
         {
-            return null;
-            
-         }
+            JObject data = JObject.Parse(strJSON)["data"] as JObject;
+            if (null == data)
+            {
+                return null;
+            }
+            byte[] buf = new byte[4096];
+            payStatusCallback = LYSDK_PAYSTATUS_CALLBACK;
+            int code = LYSDK_Pay(selfHandle, MCommon.LY_PriKey, data.ToString(Newtonsoft.Json.Formatting.None), buf, buf.Length, payStatusCallback);
+            WriteLog.WriteLog2("LYSDK_Pay: " + code);
+            int len = Array.IndexOf(buf, (byte)0);
+            return Encoding.UTF8.GetString(buf, 0, len < 0 ? buf.Length : len);
+        }
     }
 }
