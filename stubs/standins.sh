@@ -19,7 +19,7 @@ build_libs() {
 
 # CUPS, which the System.Management stand-in reads, with the two printers that the test expects.
 start_cups() {
-    if ! pgrep -x cupsd >/dev/null; then
+    if ! lpstat -r 2>/dev/null | grep -q 'is running'; then
         cupsd -f &
         started+=($!)
         until lpstat -r 2>/dev/null | grep -q 'is running'; do sleep 0.2; done
