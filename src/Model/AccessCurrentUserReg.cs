@@ -35,14 +35,23 @@ namespace TestCEF.Model
         [DllImport("Wtsapi32.dll", SetLastError = true)]
         private static extern bool WTSQueryUserToken(uint SessionId, ref IntPtr hToken);
 
-        public static bool ReadCurrentUserReg(string RegPath, string SubKey, ref string KeyValue)
+        /// <summary>
+        /// Opens RegPath under the console user's hive in HKEY_USERS, creating it for a write; null
+        /// when the user's SID or the key can't be had.
+        /// </summary>
+        private static RegistryKey OpenCurrentUserKey(string RegPath, bool create)
         {
             string sid = string.Empty;
             if (!GetCurrentUserSID(ref sid))
             {
-                return false;
+                return null;
             }
-            using (RegistryKey key = Registry.Users.OpenSubKey(sid + "\\" + RegPath))
+            string path = sid + "\\" + RegPath;
+            return create ? Registry.Users.CreateSubKey(path) : Registry.Users.OpenSubKey(path);
+        }
+        public static bool ReadCurrentUserReg(string RegPath, string SubKey, ref string KeyValue)
+        {
+            using (RegistryKey key = OpenCurrentUserKey(RegPath, false))
             {
                 if (null == key)
                 {
@@ -54,12 +63,7 @@ namespace TestCEF.Model
         }
         public static bool WriteCurrentUserReg(string RegPath, string SubKey, ref string KeyValue)
         {
-            string sid = string.Empty;
-            if (!GetCurrentUserSID(ref sid))
-            {
-                return false;
-            }
-            using (RegistryKey key = Registry.Users.CreateSubKey(sid + "\\" + RegPath))
+            using (RegistryKey key = OpenCurrentUserKey(RegPath, true))
             {
                 if (null == key)
                 {
