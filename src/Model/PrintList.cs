@@ -35,9 +35,9 @@ namespace TestCEF.Model
             List<Printer> list = new List<Printer> ();
             using (ManagementObjectSearcher searcher = new ManagementObjectSearcher("SELECT * FROM Win32_Printer"))
             {
-                ManagementObjectCollection printerCollection = searcher.Get();
-
+                using (ManagementObjectCollection printerCollection = searcher.Get())
                 foreach (ManagementObject printer in printerCollection)
+                using (printer)
                 {
                      
                         Printer item = new Printer();

@@ -37,7 +37,7 @@ namespace System.Management
         }
     }
 
-    public class ManagementObjectCollection : IEnumerable
+    public class ManagementObjectCollection : IEnumerable, IDisposable
     {
         private readonly List<ManagementObject> objects;
 
@@ -50,11 +50,19 @@ namespace System.Management
         {
             return objects.GetEnumerator();
         }
+
+        public void Dispose()
+        {
+        }
     }
 
-    public class ManagementObject
+    public class ManagementObject : IDisposable
     {
         public PropertyDataCollection Properties { get; } = new PropertyDataCollection();
+
+        public void Dispose()
+        {
+        }
     }
 
     public class PropertyDataCollection
