@@ -22,14 +22,14 @@ namespace TestCEF.Model
             string returnValue = string.Empty;
             int nCnt = 0;
             DateTime initTime = DateTime.Now;
-            bool bTemp = false;
+            bool bSuccess = false;
             do
             {
                 MCommon.pHttpServer.ResponseJson_Post(string.Format("http://api.renrezo.example/codelibrary/update/post?data={0}&ko={1}", strPostDeviceInfo, 1), strXML, ref returnValue);
                 // An empty body counts as a failed attempt.
                 if (returnValue.Length <= 0)
                 {
-                    bTemp = false;
+                    bSuccess = false;
                     WriteLog.WriteLog2("no response~~~");
                 }
                 else
@@ -38,10 +38,10 @@ namespace TestCEF.Model
                     {
                         // A body that is not JSON throws and is caught below, and a JSON array
                         // casts to null; both count as failures.
-                        JObject jsonReturn = JsonConvert.DeserializeObject(returnValue.ToString()) as JObject;
+                        JObject jsonReturn = JsonConvert.DeserializeObject(returnValue) as JObject;
                         if (null == jsonReturn)
                         {
-                            bTemp = false;
+                            bSuccess = false;
                             WriteLog.WriteLog2("resonse is null");
                         }
                         else
@@ -50,22 +50,22 @@ namespace TestCEF.Model
                             // Only code 0 ends the loop as a success.
                             if (0 == code)
                             {
-                                bTemp = true;
+                                bSuccess = true;
                                 nCnt = 10;
                             }
                             else {
-                                bTemp = false;
+                                bSuccess = false;
                                 WriteLog.WriteLog2(returnValue);
                             }
                         }
                     }
                     catch (Exception ex)
                     {
-                        bTemp = false;
+                        bSuccess = false;
                         WriteLog.WriteLog2(ex.ToString());
                     }
                 }
-                if (false == bTemp)
+                if (false == bSuccess)
                 {
                     Thread.Sleep(2 * 1000);  //失败用时2s
                     nCnt++;
@@ -82,7 +82,7 @@ namespace TestCEF.Model
                     }
                 }
 
-                if ((true == bTemp))
+                if (true == bSuccess)
                 {
                     break;
                 }
@@ -99,23 +99,23 @@ namespace TestCEF.Model
             string returnValue = string.Empty;
             int nCnt = 0;
             DateTime initTime = DateTime.Now;
-            bool bTemp = false;
+            bool bSuccess = false;
             do
             {
                 MCommon.pHttpServer.ResponseJson_Post("http://api.renrezo.example/codelibrary/network_printer/post", strJSON, ref returnValue);
                 if (returnValue.Length <= 0)
                 {
-                    bTemp = false;
+                    bSuccess = false;
                     WriteLog.WriteLog2("no response~~~");
                 }
                 else
                 {
                     try
                     {
-                        JObject jsonReturn = JsonConvert.DeserializeObject(returnValue.ToString()) as JObject;
+                        JObject jsonReturn = JsonConvert.DeserializeObject(returnValue) as JObject;
                         if (null == jsonReturn)
                         {
-                            bTemp = false;
+                            bSuccess = false;
                             WriteLog.WriteLog2("resonse is null");
                         }
                         else
@@ -123,23 +123,23 @@ namespace TestCEF.Model
                             int code = Convert.ToInt32(jsonReturn["code"]);
                             if (0 == code)
                             {
-                                bTemp = true;
+                                bSuccess = true;
                                 nCnt = 10;
                             }
                             else
                             {
-                                bTemp = false;
+                                bSuccess = false;
                                 WriteLog.WriteLog2(returnValue);
                             }
                         }
                     }
                     catch (Exception ex)
                     {
-                        bTemp = false;
+                        bSuccess = false;
                         WriteLog.WriteLog2(ex.ToString());
                     }
                 }
-                if (false == bTemp)
+                if (false == bSuccess)
                 {
                     Thread.Sleep(2 * 1000);  //失败用时2s
                     nCnt++;
@@ -153,7 +153,7 @@ namespace TestCEF.Model
                     }
                 }
 
-                if ((true == bTemp))
+                if (true == bSuccess)
                 {
                     break;
                 }
