@@ -46,11 +46,10 @@ namespace TestCEF.Model
         public static string Gen360Pay(string strJSON)
         {
             int o_iResult = -1;
-                PayData pay = JsonConvert.DeserializeObject(strJSON.ToString(), typeof(PayData)) as PayData;
+            PayData pay = JsonConvert.DeserializeObject<PayData>(strJSON);
             if (null != pay && null !=pay.data)
             {
-                int packet_userId = Convert.ToInt32(pay.data.uid);
-                string packet_userName = ReadBase64.ReadB64File(packet_userId.ToString());
+                string packet_userName = ReadBase64.ReadB64File(pay.data.uid.ToString());
                 o_iResult = SDK360Init(MCommon.App_Ids, MCommon.QIH_Ids);
                 string payload = JsonConvert.SerializeObject(pay);
                 string userId = MCommon.U360_user_id;
@@ -63,7 +62,7 @@ namespace TestCEF.Model
                 // Pay is only attempted when init returned 0.
                 if (0 == o_iResult)
                 {
-                    o_iResult = SDK360Pay(productId, amount, (int)MCommon.ConvertDateTimeInt(DateTime.Now), userId, "org.cups.pdf.renrezo.packet" + packet_userName + "", productDesc, System.Text.Encoding.ASCII.GetBytes(payload));
+                    o_iResult = SDK360Pay(productId, amount, (int)MCommon.ConvertDateTimeInt(DateTime.Now), userId, "org.cups.pdf.renrezo.packet" + packet_userName, productDesc, Encoding.ASCII.GetBytes(payload));
                 }
             }
             // The amount is only reported when init and pay both returned 0; otherwise the SDK's
